@@ -109,7 +109,7 @@ namespace hex2array
                 //SALVA L'ULTIMO FILE
                 if (Posizione == GrandezzaFile - 0x00000005)
                 {
-                    IndiceMax = Posizione + 0x00000003;
+                    IndiceMax = Posizione + 0x00000005;
                     try
                     {
                         System.IO.Stream fs = new System.IO.FileStream("Content/zzz.dat", System.IO.FileMode.Create);
