@@ -7,7 +7,7 @@ passed=0; failed=0
 check() { if "${@:2}"; then passed=$((passed+1)); echo "ok: $1"; else failed=$((failed+1)); echo "FAILED: $1"; fi; }
 # copies the output folder of project folder $2 to $work/$1, with an empty Content/
 fresh() { rm -rf "$work/$1"; cp -r "$2/bin/Debug/net10.0" "$work/$1"; rm -rf "$work/$1/Content"; mkdir "$work/$1/Content"; }
-run() { (cd "$work/$1" && xvfb-run -a "./$2"); }
+run() { (cd "$work/$1" && xvfb-run -a timeout 60 "./$2"); }
 names=(0.dat 0.dds 1.dat 1.dds zzz.dat)
 parts=('HEAD\x00' 'DDS |tex-one|' '\x00\x00\x00\x00tHDR2' 'DDS |tex-two|' '\x00\x00\x00\x00tTAIL-END-99')
 archive=$(IFS=; echo "${parts[*]}")
@@ -21,10 +21,24 @@ pieces() {
 }
 check "extractor splits an archive into its textures, the bytes before each and the tail" pieces
 
+# $1: an archive; $2: the files in Content/ after extracting it; $3, $4: a piece and its bytes
+ends() {
+  fresh ex 002_part; printf "$1" > "$work/ex/Content/extract.big"
+  run ex Blood_Omen_2_Extractor && [ "$(ls "$work/ex/Content" | tr '\n' ' ')" = "$2" ] && cmp -s "$work/ex/Content/$3" <(printf "$4")
+}
+check "extractor saves a last texture with no end mark after it" ends 'HEAD\x00DDS |one|\x00\x00\x00\x00tHDR2DDS |two-unended|' \
+  "0.dat 0.dds 1.dat 1.dds extract.big " 1.dds 'DDS |two-unended|'
+check "extractor saves an end mark with nothing after it into zzz.dat" ends 'HEAD\x00DDS |one|\x00\x00\x00\x00t' \
+  "0.dat 0.dds extract.big zzz.dat " zzz.dat '\x00\x00\x00\x00t'
+
 fresh co 001_BloodOmen2Compiler
 for i in "${!names[@]}"; do printf "${parts[i]}" > "$work/co/Content/${names[i]}"; done
 run co Blood_Omen_2_Compiler
 check "compiler joins the pieces into the archive they came from" cmp -s "$work/co/Content/compiled.big" <(printf "$archive")
+
+rm "$work/co/Content/0.dds" "$work/co/Content/compiled.big"
+run co Blood_Omen_2_Compiler
+check "compiler skips a missing N.dds and goes on" cmp -s "$work/co/Content/compiled.big" <(printf "${parts[0]}${parts[2]}${parts[3]}${parts[4]}")
 
 fresh ex 002_part
 nothing() { run ex Blood_Omen_2_Extractor && [ -z "$(ls "$work/ex/Content")" ]; }

@@ -148,7 +148,7 @@ namespace hex2array
                     //SALVATAGGIO DDS
                     while (TextureSalvata == 0x00000000)
                     {
-                        if (Dati[Posizione] == 0x00 & Dati[Posizione + 0x01] == 0x00 & Dati[Posizione + 0x02] == 0x00 & Dati[Posizione + 0x03] == 0x00 & Dati[Posizione + 0x04] == 0x74)
+                        if (Posizione == GrandezzaFile || Posizione < GrandezzaFile - 0x00000004 && Dati[Posizione] == 0x00 & Dati[Posizione + 0x01] == 0x00 & Dati[Posizione + 0x02] == 0x00 & Dati[Posizione + 0x03] == 0x00 & Dati[Posizione + 0x04] == 0x74)
                         {
                             IndiceMax = Posizione;
                             try
@@ -170,7 +170,7 @@ namespace hex2array
                         }
                         Posizione += 0x00000001;
                     }
-                    Posizione -= 0x00000001;
+                    Posizione -= 0x00000002;
                 }
                 //FINE
             }

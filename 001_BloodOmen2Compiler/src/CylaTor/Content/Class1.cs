@@ -60,7 +60,7 @@ namespace hex2array {
 						Dati.Add(lda);
 						NumeroDati = NumeroDati + 1;}
 					NumeroFile = NumeroFile + 1;
-					reader.Close();}catch(FileNotFoundException){};}
+					reader.Close();}catch(FileNotFoundException){NumeroFile = NumeroFile + 1;};}
 			
 
 
