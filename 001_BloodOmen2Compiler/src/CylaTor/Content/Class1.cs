@@ -59,8 +59,8 @@ namespace hex2array {
 						lda = reader.ReadByte();
 						Dati.Add(lda);
 						NumeroDati = NumeroDati + 1;}
-					NumeroFile = NumeroFile + 1;
-					reader.Close();}catch(FileNotFoundException){NumeroFile = NumeroFile + 1;};}
+					reader.Close();}catch(FileNotFoundException){};
+				NumeroFile = NumeroFile + 1;}
 			
 
 
