@@ -12,7 +12,7 @@ names=(0.dat 0.dds 1.dat 1.dds zzz.dat)
 parts=('HEAD\x00' 'DDS |tex-one|' '\x00\x00\x00\x00tHDR2' 'DDS |tex-two|' '\x00\x00\x00\x00tTAIL-END-99')
 archive=$(IFS=; echo "${parts[*]}")
 
-fresh ex 002_part
+fresh ex Blood_Omen_2_Extractor
 printf "$archive" > "$work/ex/Content/extract.big"
 run ex Blood_Omen_2_Extractor
 pieces() {
@@ -23,7 +23,7 @@ check "extractor splits an archive into its textures, the bytes before each and 
 
 # $1: an archive; $2: the files in Content/ after extracting it; $3, $4: a piece and its bytes
 ends() {
-  fresh ex 002_part; printf "$1" > "$work/ex/Content/extract.big"
+  fresh ex Blood_Omen_2_Extractor; printf "$1" > "$work/ex/Content/extract.big"
   run ex Blood_Omen_2_Extractor && [ "$(ls "$work/ex/Content" | tr '\n' ' ')" = "$2" ] && cmp -s "$work/ex/Content/$3" <(printf "$4")
 }
 check "extractor saves a last texture with no end mark after it" ends 'HEAD\x00DDS |one|\x00\x00\x00\x00tHDR2DDS |two-unended|' \
@@ -31,7 +31,7 @@ check "extractor saves a last texture with no end mark after it" ends 'HEAD\x00D
 check "extractor saves an end mark with nothing after it into zzz.dat" ends 'HEAD\x00DDS |one|\x00\x00\x00\x00t' \
   "0.dat 0.dds extract.big zzz.dat " zzz.dat '\x00\x00\x00\x00t'
 
-fresh co 001_BloodOmen2Compiler
+fresh co Blood_Omen_2_Compiler
 for i in "${!names[@]}"; do printf "${parts[i]}" > "$work/co/Content/${names[i]}"; done
 run co Blood_Omen_2_Compiler
 check "compiler joins the pieces into the archive they came from" cmp -s "$work/co/Content/compiled.big" <(printf "$archive")
@@ -40,11 +40,11 @@ rm "$work/co/Content/0.dds" "$work/co/Content/compiled.big"
 run co Blood_Omen_2_Compiler
 check "compiler skips a missing N.dds and goes on" cmp -s "$work/co/Content/compiled.big" <(printf "${parts[0]}${parts[2]}${parts[3]}${parts[4]}")
 
-fresh ex 002_part
+fresh ex Blood_Omen_2_Extractor
 nothing() { run ex Blood_Omen_2_Extractor && [ -z "$(ls "$work/ex/Content")" ]; }
 check "extractor without extract.big exits 0 and writes nothing" nothing
 
-fresh co 001_BloodOmen2Compiler
+fresh co Blood_Omen_2_Compiler
 empty() { run co Blood_Omen_2_Compiler && [ -f "$work/co/Content/compiled.big" ] && [ ! -s "$work/co/Content/compiled.big" ]; }
 check "compiler with an empty Content/ writes an empty compiled.big" empty
 
