@@ -16,7 +16,6 @@ namespace hex2array
     {
         GraphicsDeviceManager graphics;
         SpriteBatch spriteBatch;
-        byte lda = 0x00;
         int ldb = 0x0000;
         int GrandezzaFile = 0;
         int NumeroFile = 0x00000000;
@@ -94,8 +93,7 @@ namespace hex2array
                 for (int Posizione = 0x00000000; Posizione < GrandezzaFile; Posizione++)
                 {
                     //NESSUNA CONVERSIONE
-                    lda = b.ReadByte();
-                    Dati.Add(lda);
+                    Dati.Add(b.ReadByte());
                 }
                 //FINE
                 b.Close();

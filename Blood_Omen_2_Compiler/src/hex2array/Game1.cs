@@ -12,7 +12,6 @@ namespace hex2array {
 		GraphicsDeviceManager graphics;
 		SpriteBatch spriteBatch;
 
-		byte lda=0;
 		int ldb=0;
 		int GrandezzaFile = 0;
 		int NumeroFile = 0;
@@ -43,8 +42,7 @@ namespace hex2array {
 					BinaryReader reader = new BinaryReader(file);
 					GrandezzaFile = (int)(file.Length);
 					for(int i = 0; i < GrandezzaFile; i++){
-						lda = reader.ReadByte();
-						Dati.Add(lda);
+						Dati.Add(reader.ReadByte());
 						NumeroDati = NumeroDati + 1;}
 					reader.Close();}catch(FileNotFoundException){FileFiniti = 1;};}
 			
@@ -56,8 +54,7 @@ namespace hex2array {
 					BinaryReader reader = new BinaryReader(file);
 					GrandezzaFile = (int)(file.Length);
 					for(int i = 0; i < GrandezzaFile; i++){
-						lda = reader.ReadByte();
-						Dati.Add(lda);
+						Dati.Add(reader.ReadByte());
 						NumeroDati = NumeroDati + 1;}
 					reader.Close();}catch(FileNotFoundException){};
 				NumeroFile = NumeroFile + 1;}
@@ -69,8 +66,7 @@ namespace hex2array {
 					BinaryReader reader = new BinaryReader(file);
 					GrandezzaFile = (int)(file.Length);
 					for(int i = 0; i < GrandezzaFile; i++){
-						lda = reader.ReadByte();
-						Dati.Add(lda);
+						Dati.Add(reader.ReadByte());
 						NumeroDati = NumeroDati + 1;}
 					reader.Close();}catch(FileNotFoundException){};}}
 		try
